@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TargetEntered : MonoBehaviour {
+
+	/// <summary>
+	/// Hides any passenger that reaches this trigger.
+	/// </summary>
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.GetComponent<Collider> ().tag == "People") 
+		{
+			col.gameObject.SetActive (false);
+		}
+	}
+}
