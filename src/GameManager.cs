@@ -47,6 +47,7 @@ public class GameManager : MonoBehaviour {
 
 	public void Set_Drop_Stop()
 	{
+		_Drop_Stops.SetActive (true);
 	}
 
 	public void Sf()
