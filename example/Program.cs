@@ -25,7 +25,6 @@ public static class Program
 	public static void Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		float seconds = 0;
 		if (words.Length == 0)
 		{
 			return;
@@ -38,7 +37,7 @@ public static class Program
 		{
 			Enter(words[1], words[2]);
 		}
-		else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+		else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
 		{
 			for (int i = 0; i < Math.Round(seconds / Engine.FrameTime); i++)
 			{
