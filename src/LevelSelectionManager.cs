@@ -67,7 +67,7 @@ public class LevelSelectionManager : MonoBehaviour {
 		_Loading.SetActive(true);
 		// Substring match; later matches overwrite earlier ones. With no match, CurrentEpisode
 		// keeps its old value. Every episode loads "Episode1", and only CurrentEpisode differs.
-		for (int i = 1; i < _Episode_Container.transform.childCount; i++) {
+		for (int i = 1; i <= _Episode_Container.transform.childCount; i++) {
 			if (Episode_Name.Contains (i.ToString ())) 
 			{
 				PlayerPrefs.SetInt ("CurrentEpisode", i);

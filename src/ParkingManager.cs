@@ -18,7 +18,7 @@ public class ParkingManager : MonoBehaviour {
 	private Rigidbody rig_Body;
 	void Start () 
 	{
-		PlayerPrefs.SetInt ("Earning", 500);
+		PlayerPrefs.SetInt ("Earning", 0);
 
 		
 		j = 1;

@@ -101,6 +101,10 @@ public class ScreenTests
 		Assert.Equal(2, PlayerPrefs.GetInt("CurrentEpisode"));
 		Assert.Equal("Episode1", Engine.SceneName);
 
+		Play.Begin("EpisodeSelection", ("UnlockedEpisodes", 3));
+		Program.Run("click Load_Episode_Clicked Episode3");
+		Assert.Equal(3, PlayerPrefs.GetInt("CurrentEpisode"));
+
 		Play.Begin("EpisodeSelection");
 		Program.Run("click Back");
 		Assert.Equal("Garage", Engine.SceneName);
