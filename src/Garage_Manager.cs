@@ -52,8 +52,8 @@ public class Garage_Manager : MonoBehaviour {
 			// unset price becomes 1000.
 			for (int i = 1; i < _Container.transform.childCount; i++) 
 			{
-				PlayerPrefs.SetInt ("Cost" + _Container.transform.GetChild (i).name.ToString (), PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (i).name.ToString ()) + 1000);
-				Debug.Log (PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (i).name.ToString ()));
+				PlayerPrefs.SetInt ("Cost" + _Container.transform.GetChild (i).name, PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (i).name) + 1000);
+				Debug.Log (PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (i).name));
 			}
 		}
 			
@@ -150,9 +150,9 @@ public class Garage_Manager : MonoBehaviour {
 	/// </summary>
 	public void Bought_Or_Not_Check()
 	{
-		_Curent_Auto_Price.text = PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name.ToString ()).ToString ();
+		_Curent_Auto_Price.text = PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name).ToString ();
 
-		if(PlayerPrefs.GetInt(_Container.transform.GetChild (index).name.ToString () + index.ToString())==1)
+		if(PlayerPrefs.GetInt(_Container.transform.GetChild (index).name + index.ToString())==1)
 		{
 			_Next.GetComponent<Button> ().interactable = true;
 			_Curent_Auto_Price.text = string.Empty;
@@ -172,13 +172,13 @@ public class Garage_Manager : MonoBehaviour {
 	/// </summary>
 	public void _Buy_Auto()
 	{
-		if (PlayerPrefs.GetInt ("TotalEarning") >= PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name.ToString ())) 
+		if (PlayerPrefs.GetInt ("TotalEarning") >= PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name)) 
 		{
-			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name.ToString ()));
+			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - PlayerPrefs.GetInt ("Cost" + _Container.transform.GetChild (index).name));
 			_TotalEarning.text = PlayerPrefs.GetInt ("TotalEarning").ToString ();
 			_TotalEarning.transform.GetComponent<Animation> ().CrossFade ("Blinko");
 
-			PlayerPrefs.SetInt (_Container.transform.GetChild (index).name.ToString () + index.ToString (), 1);
+			PlayerPrefs.SetInt (_Container.transform.GetChild (index).name + index.ToString (), 1);
 	
 			_Buy.SetActive (false);
 			_Curent_Auto_Price.text = string.Empty;

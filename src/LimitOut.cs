@@ -7,7 +7,7 @@ public class LimitOut : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.GetComponent<Collider> ().tag == "Underside") 
+		if (col.tag == "Underside") 
 		{
 			PlayerPrefs.SetString ("GameOver", "Crashed");
 			UnityEngine.SceneManagement.SceneManager.LoadScene ("GameOver");

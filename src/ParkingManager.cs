@@ -23,7 +23,7 @@ public class ParkingManager : MonoBehaviour {
 		
 		j = 1;
 
-		target = transform.parent.GetChild (0).transform;
+		target = transform.parent.GetChild (0);
 	}
 	
 	void Update () 
@@ -35,9 +35,9 @@ public class ParkingManager : MonoBehaviour {
 			{
 				if (transform.parent.GetChild (i).gameObject.activeInHierarchy) 
 				{
-					transform.parent.GetChild (i).transform.GetComponent<Animation> ().CrossFade ("walk");
-					transform.parent.GetChild (i).transform.LookAt (target);
-					transform.parent.GetChild (i).transform.Translate (Vector3.forward * Time.deltaTime);
+					transform.parent.GetChild (i).GetComponent<Animation> ().CrossFade ("walk");
+					transform.parent.GetChild (i).LookAt (target);
+					transform.parent.GetChild (i).Translate (Vector3.forward * Time.deltaTime);
 				}
 			}
 		} 
@@ -45,14 +45,14 @@ public class ParkingManager : MonoBehaviour {
 		{
 			for (int i = 1; i <= 4; i++) 
 			{
-				transform.parent.GetChild (i).transform.GetComponent<Animation> ().CrossFade ("idle1");
+				transform.parent.GetChild (i).GetComponent<Animation> ().CrossFade ("idle1");
 			}
 		}
 	}
 
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.GetComponent<Collider> ().tag == "Underside") 
+		if (col.tag == "Underside") 
 		{
 			// Disabling its own collider makes each stop trigger only once.
 			transform.GetComponent <BoxCollider>().enabled = false;
@@ -62,8 +62,8 @@ public class ParkingManager : MonoBehaviour {
 			rig_Body = col.transform.parent.gameObject.GetComponent <Rigidbody>();
 
 			StartCoroutine ("Auto_Resume");
-			col.gameObject.transform.parent.GetComponent <VehicleParent> ().SetAccel (0);
-			col.gameObject.transform.parent.GetComponent <VehicleParent> ().SetSteer (0);
+			col.transform.parent.GetComponent <VehicleParent> ().SetAccel (0);
+			col.transform.parent.GetComponent <VehicleParent> ().SetSteer (0);
 
 			if (transform.name == "ParkingDrop") 
 			{
@@ -71,7 +71,7 @@ public class ParkingManager : MonoBehaviour {
 			}
 			else if(transform.name == "Parking")
 			{
-				FindObjectOfType<GameManager> ().GetComponent<GameManager> ().Set_Drop_Stop ();
+				FindObjectOfType<GameManager> ().Set_Drop_Stop ();
 				for (int i = 0; i < transform.childCount; i++) 
 				{
 					transform.GetChild (i).gameObject.SetActive (false);

@@ -7,7 +7,7 @@ public class TargetEntered : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.GetComponent<Collider> ().tag == "People") 
+		if (col.tag == "People") 
 		{
 			col.gameObject.SetActive (false);
 		}

@@ -23,8 +23,8 @@ public class TriggerCheck1 : MonoBehaviour {
 			_Trailer.GetComponentInChildren<Animation>().Play ("Pichwara 1");
 			_Trailer.GetComponentInChildren<Animation>().transform.GetChild(0).gameObject.SetActive (false);
 			transform.GetComponentInChildren<Arrow>().GetComponentInChildren<MeshRenderer>().enabled = false;
-			_Truck.transform.GetComponentInChildren<Arrow>().GetComponentInChildren<MeshRenderer>().enabled = true;
-			_Truck.transform.GetComponentInChildren<Arrow>()._Target = GameObject.FindGameObjectWithTag ("DP").transform;
+			_Truck.GetComponentInChildren<Arrow>().GetComponentInChildren<MeshRenderer>().enabled = true;
+			_Truck.GetComponentInChildren<Arrow>()._Target = GameObject.FindGameObjectWithTag ("DP").transform;
 			Camera.main.transform.GetComponent<EVP.VehicleCameraController> ().target = _Truck;
 			GetComponent<EVP.VehicleStandardInput> ().enabled = false;
 			GetComponent<TriggerCheck1> ().enabled = false;
@@ -36,7 +36,7 @@ public class TriggerCheck1 : MonoBehaviour {
 			// Places the car 0.2 up and 1 back from TP, in the space of TP's parent.
 			transform.localPosition = col.transform.localPosition + new Vector3 (0f, 0.2f, -1f);
 			_Truck.GetComponent<MobileInputGet> ().enabled = true;
-			_Truck.transform.GetComponent<Rigidbody>().isKinematic = false;
+			_Truck.GetComponent<Rigidbody>().isKinematic = false;
 			_Trailer.GetComponent<Rigidbody>().isKinematic = false;
 			// The delivery point collider is turned on only now, so the delivery stage starts
 			// after the car is loaded.
