@@ -124,8 +124,7 @@ public class Garage_Manager : MonoBehaviour {
 
 	IEnumerator Load_Back_Menu()
 	{
-		AsyncOperation asyn = SceneManager.LoadSceneAsync ("Menu");
-		yield return asyn;
+		yield return SceneManager.LoadSceneAsync ("Menu");
 	}
 
 
@@ -139,8 +138,7 @@ public class Garage_Manager : MonoBehaviour {
 
 	IEnumerator Load_Next()
 	{
-		AsyncOperation asyn = SceneManager.LoadSceneAsync ("EpisodeSelection");
-		yield return asyn;
+		yield return SceneManager.LoadSceneAsync ("EpisodeSelection");
 	}
 
 	/// <summary>

@@ -15,7 +15,6 @@ public class SplashManager : MonoBehaviour {
 	
 	IEnumerator Load_Menu()
 	{
-		AsyncOperation asyn = SceneManager.LoadSceneAsync ("Menu");
-		yield return asyn;
+		yield return SceneManager.LoadSceneAsync ("Menu");
 	}
 }
