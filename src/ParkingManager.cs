@@ -13,7 +13,7 @@ public class ParkingManager : MonoBehaviour {
 	/// Passenger counter for a drop stop. Starting at 1 means SetPeople reveals children 2, 3 and
 	/// 4.
 	/// </summary>
-	int j = 1;
+	int passenger = 1;
 	bool _Move_People;
 	private Rigidbody rig_Body;
 	void Start () 
@@ -21,7 +21,7 @@ public class ParkingManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("Earning", 0);
 
 		
-		j = 1;
+		passenger = 1;
 
 		target = transform.parent.GetChild (0);
 	}
@@ -98,18 +98,18 @@ public class ParkingManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reveals one passenger every 1.5 s. Once j passes 4, it records "MissionCompleted" and loads
-	/// GameOver.
+	/// Reveals one passenger every 1.5 s. Once passenger passes 4, it records "MissionCompleted" and
+	/// loads GameOver.
 	/// </summary>
 	IEnumerator SetPeople()
 	{
 
 		yield return  new WaitForSeconds (1.5f);
 
-		j++;
-		if (j > 4) 
+		passenger++;
+		if (passenger > 4) 
 		{
-			j = 0;
+			passenger = 0;
 			PlayerPrefs.SetString ("GameOver", "MissionCompleted");
 
 
@@ -118,7 +118,7 @@ public class ParkingManager : MonoBehaviour {
 		}
 		else
 		{
-			transform.parent.GetChild(j).gameObject.SetActive(true);
+			transform.parent.GetChild(passenger).gameObject.SetActive(true);
 
 			StartCoroutine ("SetPeople");
 		}
